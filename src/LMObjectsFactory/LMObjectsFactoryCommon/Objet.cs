@@ -205,6 +205,7 @@ namespace LMObjectsFactoryCommon
             string titre = pageName;
             //On utilise cet encodage car les titres font partie des propriétés qui n'ont pas été correctement encodé
             //Si on ne fait pas la conversion, le résultat après le Replace des caracteres spéciaux ne sera pas correct
+            Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
             Byte[] bytes = Encoding.GetEncoding("ISO-8859-8").GetBytes(titre);
             string encodedString = Encoding.UTF8.GetString(bytes);
 
