@@ -21,7 +21,7 @@ namespace LMObjectsFactoryCommon.Tests
 
             var seconde = new Objet { Type = "LMPAGE.DLL", Projet = projet };
             projet.Objets.Add(seconde);
-            seconde.SetPageNameFromTitle("mon-contact");
+            Assert.Equal("moncontact1", seconde.SetPageNameFromTitle("mon-contact"));
             Assert.Equal("moncontact1.pag", seconde.PropertyBag.FindValue("fileName"));
         }
 
@@ -43,6 +43,10 @@ namespace LMObjectsFactoryCommon.Tests
             Assert.Equal(new[] { "m1.png", "m2.png" }, masquee.GetMask());
             Assert.Equal("boite.png", boite.GetImagePath());
             Assert.Equal("", simple.GetImagePath());
+            Assert.Empty(simple.GetMask());
+            simple.InnerPag = "<img>";
+            simple.ReplaceInnerImg("autre.png");
+            Assert.Equal("<img>", simple.InnerPag);
         }
 
         [Fact]

@@ -131,13 +131,16 @@ namespace LMObjectsFactoryCommon.Tests
             avecFond.PropertyBag.SetValue("bgImgSrc", "/uploads/fond.jpg");
             var sansFond = Page("contact.pag");
             sansFond.PropertyBag.SetValue("bgImgSrc", "");
-            var projet = Projet(avecFond, sansFond);
+            var web = Page("web.pag");
+            web.PropertyBag.SetValue("bgImgSrc", "https://exemple.org/fond.jpg");
+            var projet = Projet(avecFond, sansFond, web);
             projet.ID = 12;
 
             projet.BgImageToSolutionRoot(Path.GetTempPath());
 
             Assert.Equal("/projects/12/images/fond.jpg", avecFond.PropertyBag.FindValue("bgImgSrc"));
             Assert.Equal("", sansFond.PropertyBag.FindValue("bgImgSrc"));
+            Assert.Equal("https://exemple.org/fond.jpg", web.PropertyBag.FindValue("bgImgSrc"));
         }
 
         [Fact]

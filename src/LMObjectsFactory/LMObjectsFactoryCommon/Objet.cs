@@ -222,7 +222,7 @@ namespace LMObjectsFactoryCommon
             }
 
             this.PropertyBag.SetValue("fileName", tentativePageName + ".pag");
-            return pageName;
+            return tentativePageName;
         }
 
         /// <summary>
@@ -254,7 +254,8 @@ namespace LMObjectsFactoryCommon
         public void ReplaceInnerImg(string newImg)
         {
             var imgPath = GetImagePath();
-            this.InnerPag = this.InnerPag.Replace(imgPath.Replace(@"\\", @"\"), newImg);
+            if (imgPath != "")
+                this.InnerPag = this.InnerPag.Replace(imgPath.Replace(@"\\", @"\"), newImg);
         }
 
         /// <summary>
@@ -264,7 +265,7 @@ namespace LMObjectsFactoryCommon
         {
             var masks = JsonConvert.DeserializeObject<JArray>(PropertyBag.FindValue("masks"));
             var list = new List<string>();
-            foreach (var msk in masks)
+            foreach (var msk in masks ?? new JArray())
             {
                 string mskFile = msk.Value<string>("mskFile");
                 list.Add(mskFile);

@@ -94,7 +94,7 @@ namespace LMObjectsFactoryCommon
                 var imgPath = p.PropertyBag.FindValue("bgImgSrc");
                 Uri myUri;
                 bool result = Uri.TryCreate(imgPath, UriKind.Absolute, out myUri) && (myUri.Scheme == Uri.UriSchemeHttp || myUri.Scheme == Uri.UriSchemeHttps);
-                if (!System.IO.File.Exists(solution_path + imgPath) || !result)
+                if (!System.IO.File.Exists(solution_path + imgPath) && !result)
                 {
                     if (!imgPath.Equals(""))
                     {
