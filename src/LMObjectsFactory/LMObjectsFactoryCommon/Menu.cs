@@ -183,8 +183,7 @@ namespace LMObjectsFactoryCommon
             foreach(char c in m.InstanceName) {
                 hCode += Convert.ToInt32(c);
             }
-            int hCodeTotal = m.ProjetID ^ hCode;
-            return hCodeTotal;
+            return m.ProjetID ^ hCode;
         }
     }
 }

@@ -151,9 +151,9 @@ namespace LMObjectsFactoryCommon
         public bool IsObjectSupported()
         {
             bool flag = false;
-            foreach (string unSupp in SUPPORTED_OBJETS)
+            foreach (string supportedType in SUPPORTED_OBJETS)
             {
-                if (this.Type.ToLower().IndexOf(unSupp.ToLower()) >= 0)
+                if (this.Type.ToLower().IndexOf(supportedType.ToLower()) >= 0)
                 {
                     flag = true;
                     break;

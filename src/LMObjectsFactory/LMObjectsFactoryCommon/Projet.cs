@@ -93,15 +93,12 @@ namespace LMObjectsFactoryCommon
             {
                 var imgPath = p.PropertyBag.FindValue("bgImgSrc");
                 Uri myUri;
-                bool result = Uri.TryCreate(imgPath, UriKind.Absolute, out myUri) && (myUri.Scheme == Uri.UriSchemeHttp || myUri.Scheme == Uri.UriSchemeHttps);
-                if (!System.IO.File.Exists(solution_path + imgPath) && !result)
+                bool isWebAddress = Uri.TryCreate(imgPath, UriKind.Absolute, out myUri) && (myUri.Scheme == Uri.UriSchemeHttp || myUri.Scheme == Uri.UriSchemeHttps);
+                if (!System.IO.File.Exists(solution_path + imgPath) && !isWebAddress)
                 {
                     if (!imgPath.Equals(""))
                     {
-                        if (!imgPath.Equals(""))
-                        {
-                            imgPath = string.Format("/projects/{0}/images/" + new System.IO.DirectoryInfo(imgPath).Name, this.ID);
-                        }
+                        imgPath = string.Format("/projects/{0}/images/" + new System.IO.DirectoryInfo(imgPath).Name, this.ID);
                         p.PropertyBag.SetValue("bgImgSrc", imgPath);
                     }
                 }
